@@ -767,6 +767,7 @@ public class GarageManager : MonoBehaviour {
     public void onrewardedunityadi()
     {
         AdsManager.Instance.Rewardedvideo();
+        StartCoroutine(wait_for_unity());
     }
 
 
@@ -1372,6 +1373,12 @@ public class GarageManager : MonoBehaviour {
     {
         Main_canvas.SetActive(false);
         car_selection_canvas.SetActive(true);
+        COUNT = 0;
+        buybuttons[0].SetActive(false);
+        buybuttons[1].SetActive(false);
+        buybuttons[2].SetActive(false);
+        buybuttons[3].SetActive(false);
+        buybuttons[4].SetActive(false);
         CARS[0].SetActive(true);
         CARS[1].SetActive(false);
         CARS[2].SetActive(false);

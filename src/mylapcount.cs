@@ -39,14 +39,21 @@ public class mylapcount : MonoBehaviour {
 		AudioListener.volume=0;
 	}
 
+	void OnTriggerExit(Collider collide)
+	{
+		if (collide.gameObject.tag == "Player") {
+			wait_for_lap = true;
+		}
+	}
+
 	void OnTriggerEnter(Collider collide)
 	{
 	
 		Debug.Log ("TRigger enter...");
 
 
-		// This trigger clears wait_for_lap and only Start sets it true, so repeated entries do not
-		// count again.
+		// This trigger clears wait_for_lap and OnTriggerExit sets it again when the Player leaves,
+		// so each crossing counts once.
 		if (collide.gameObject.tag == "Player" && wait_for_lap) {
 			lapcount++;
 			wait_for_lap = false;
