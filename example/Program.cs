@@ -5,7 +5,7 @@ using UnityEngine;
 
 PlayerPrefs.Use(args.Length > 0 ? args[0] : "playerprefs.txt");
 var host = new Host();
-Console.Write(host.Run("wait " + Host.FrameTime));
+Console.Write(host.Run("wait 0.02"));
 for (string line; (line = Console.ReadLine()) != null;)
 	if (line.Trim().Length > 0)
 		Console.Write(host.Run(line));
