@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 public class Host
 {
-	public const float FrameTime = 0.02f;
+	const float FrameTime = 0.02f;
 	int loads, reportedLoads;
 	Dictionary<GameObject, (bool shown, string text, bool enabled)> reported = new Dictionary<GameObject, (bool, string, bool)>();
 

@@ -25,10 +25,8 @@ namespace UnityEngine
 		/// <summary>A new start of the program: no scene, no time, no input, no platform.</summary>
 		public static void Reset()
 		{
-			objects.Clear();
-			invokes.Clear();
-			routines.Clear();
-			loadedScene = pendingScene = -1;
+			Empty();
+			loadedScene = -1;
 			time = 0;
 			Time.deltaTime = 0;
 			Input.touches = new Touch[0];
@@ -41,12 +39,17 @@ namespace UnityEngine
 		/// <summary>Replaces the loaded scene with scene n.</summary>
 		public static void Load(int n)
 		{
+			Empty();
+			loadedScene = n;
+			Build(n);
+		}
+
+		static void Empty()
+		{
 			objects.Clear();
 			invokes.Clear();
 			routines.Clear();
 			pendingScene = -1;
-			loadedScene = n;
-			Build(n);
 		}
 
 		/// <summary>One frame of dt seconds, then the scene load that it asked for.</summary>

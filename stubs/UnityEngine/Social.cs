@@ -10,7 +10,7 @@ namespace UnityEngine
 		/// <summary>The platform that Activate set, or null.</summary>
 		public static ISocialPlatform Active;
 
-		public static ILocalUser localUser => Active != null ? Active.localUser : NoPlatform.user;
+		public static ILocalUser localUser => (Active ?? NoPlatform.platform).localUser;
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => (Active ?? NoPlatform.platform).ReportProgress(achievementID, progress, callback);
 		public static void ShowAchievementsUI() => (Active ?? NoPlatform.platform).ShowAchievementsUI();
 		public static void ShowLeaderboardUI() => (Active ?? NoPlatform.platform).ShowLeaderboardUI();
@@ -18,7 +18,6 @@ namespace UnityEngine
 		class NoPlatform : ISocialPlatform, ILocalUser
 		{
 			internal static readonly NoPlatform platform = new NoPlatform();
-			internal static ILocalUser user => platform;
 			public ILocalUser localUser => this;
 			public void Authenticate(Action<bool> callback) => callback(false);
 			public bool authenticated => false;
