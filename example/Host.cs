@@ -1,6 +1,6 @@
 // The example host: the engine's part and no more. It builds the game's scenes through the engine
 // stand-in, passes on the player's presses, drags, touches and triggers, runs the frames, and
-// tells what changed on screen.
+// tells what changed on screen and in the sound.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +14,9 @@ public class Host
 	const float FrameTime = 0.02f;
 	int loads, reportedLoads;
 	Dictionary<GameObject, (bool shown, string text, bool enabled)> reported = new Dictionary<GameObject, (bool, string, bool)>();
+	Dictionary<(GameObject, string), string> reportedDetails = new Dictionary<(GameObject, string), string>();
+	// What an object's details are before anything sets them.
+	static readonly Dictionary<string, string> Blank = new Dictionary<string, string> { ["angles"] = "0, 0, 0", ["position"] = "0, 0, 0", ["value"] = "0", ["control"] = "off", ["target"] = "none" };
 
 	/// <summary>A new start of the game: the garage, scene 1, is loaded and awake; its first frame has not run.</summary>
 	public Host()
@@ -21,6 +24,7 @@ public class Host
 		Engine.Reset();
 		Engine.Build = Build;
 		Engine.Load(1);
+		reportedDetails = Details().Where(d => d.Key.Item1 == null).ToDictionary(d => d.Key, d => d.Value);
 	}
 
 	/// <summary>The loaded scene's component of that type.</summary>
@@ -41,8 +45,11 @@ public class Host
 						Engine.Frame(FrameTime);
 					break;
 				case "drag":
+					var stand = Get<rotobj>();
+					if (stand == null)
+						return "no rotobj in scene " + Engine.loadedScene + "\n";
 					Input.axes["Mouse X"] = Number(words[1]);
-					Send(Get<rotobj>(), "OnMouseDrag", null);
+					Send(stand, "OnMouseDrag", null);
 					Engine.Frame(FrameTime);
 					Input.axes.Clear();
 					break;
@@ -70,6 +77,10 @@ public class Host
 
 	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
+	static string Number(float value) => value.ToString("0.##", CultureInfo.InvariantCulture);
+
+	static string Numbers(Vector3 v) => Number(v.x) + ", " + Number(v.y) + ", " + Number(v.z);
+
 	/// <summary>Calls a script's method as a button, slider or collider would; a Collider comes from an object tagged with the value.</summary>
 	static void Send(Component script, string method, string value)
 	{
@@ -92,7 +103,7 @@ public class Host
 		found.Invoke(script, BindingFlags.DoNotWrapExceptions, null, argument == null ? null : new[] { argument }, null);
 	}
 
-	/// <summary>The scene loaded, objects shown or hidden, buttons enabled or disabled and texts since the last report.</summary>
+	/// <summary>The scene loaded, objects shown or hidden, buttons enabled or disabled, texts and other details since the last report.</summary>
 	string Changes()
 	{
 		var lines = new List<string>();
@@ -112,9 +123,35 @@ public class Host
 		List("enabled", o => now[o].enabled && !was[o].enabled);
 		List("disabled", o => !now[o].enabled && was[o].enabled);
 		lines.AddRange(now.Keys.Where(o => now[o].text != was[o].text).Select(o => o.name + ": " + now[o].text));
+		var details = Details();
+		lines.AddRange(details.Where(d => d.Value != (reportedDetails.TryGetValue(d.Key, out var value) ? value : Blank[d.Key.Item2]))
+			.Select(d => (d.Key.Item1 == null ? "" : d.Key.Item1.name + " ") + d.Key.Item2 + ": " + d.Value));
 		reported = now;
+		reportedDetails = details;
 		reportedLoads = loads;
 		return string.Concat(lines.Select(l => l + "\n"));
+	}
+
+	/// <summary>The sound volume, the screen's sleep setting, and each object's angles, position, slider value, bike control and camera target.</summary>
+	static Dictionary<(GameObject, string), string> Details()
+	{
+		var details = new Dictionary<(GameObject, string), string>
+		{
+			[(null, "sound volume")] = Number(AudioListener.volume),
+			[(null, "screen sleep")] = Screen.sleepTimeout == SleepTimeout.NeverSleep ? "never" : "system setting",
+		};
+		foreach (var o in Engine.objects.Where(o => o.GetComponent<Collider>() == null))
+		{
+			details[(o, "angles")] = Numbers(o.transform.eulerAngles);
+			details[(o, "position")] = Numbers(o.transform.position);
+			if (o.GetComponent<Slider>() is Slider slider)
+				details[(o, "value")] = Number(slider.value);
+			if (o.GetComponent<BikeControl>() is BikeControl bike)
+				details[(o, "control")] = bike.activeControl ? "on" : "off";
+			if (o.GetComponent<BikeCamera>() is BikeCamera camera)
+				details[(o, "target")] = camera.target == null ? "none" : camera.target.gameObject.name;
+		}
+		return details;
 	}
 
 	void Build(int scene)
