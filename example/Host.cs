@@ -14,7 +14,7 @@ public class Host
 	const float FrameTime = 0.02f;
 	int loads, reportedLoads;
 	Dictionary<GameObject, (bool shown, string text, bool enabled)> reported = new Dictionary<GameObject, (bool, string, bool)>();
-	Dictionary<(GameObject, string), string> reportedDetails = new Dictionary<(GameObject, string), string>();
+	Dictionary<(GameObject, string), string> reportedDetails;
 	// What an object's details are before anything sets them.
 	static readonly Dictionary<string, string> Blank = new Dictionary<string, string> { ["angles"] = "0, 0, 0", ["position"] = "0, 0, 0", ["value"] = "0", ["control"] = "off", ["target"] = "none" };
 
