@@ -29,7 +29,7 @@ public class swiper : MonoBehaviour {
 	
 	}
 
-	void FixedUpdate()
+	void Update()
 
 	{
 
