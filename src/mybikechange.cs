@@ -11,11 +11,11 @@ public class mybikechange : MonoBehaviour {
 	/// </summary>
 	public void CurrentBikeActive(int current)
 	{
-		int current2=0;
+		int index=0;
 		foreach (Transform bike in bikes)
 
 		{
-			if(current==current2)
+			if(current==index)
 			{
 				shhhcamera.GetComponent<BikeCamera>().target=bike;
 				shhhcamera.GetComponent<BikeCamera>().Switch=0;
@@ -31,7 +31,7 @@ public class mybikechange : MonoBehaviour {
 			}
 
 
-			current2++;
+			index++;
 		}
 
 
