@@ -82,7 +82,7 @@ public class mylapcount : MonoBehaviour {
 			
 			Debug.Log ("player_completed for 2 ");
 			Invoke ("onplayercompletedbool", 1.3f);
-			Invoke ("onsoundoff", 1.4f);;
+			Invoke ("onsoundoff", 1.4f);
 
 		}
 

@@ -65,7 +65,7 @@ public class swiper : MonoBehaviour {
 				rotX=Mathf.Clamp(rotX, 10, 25);
 
 
-				rotY=Mathf.Clamp(rotY,-0,0);
+				rotY=Mathf.Clamp(rotY,0,0);
 
 
 
