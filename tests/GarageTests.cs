@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The garage, scene 1, through the example host: G1 to G14.</summary>
+/// <summary>The garage, scene 1, through the example host.</summary>
 public class GarageTests
 {
 	static string Score(Host host) => host.Get<GarageManager>().Score.text;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Play Games, settings and controls through the example host: P1 to P4, S1, S2, C1 and C2.</summary>
+/// <summary>Play Games, settings and controls through the example host.</summary>
 public class PlayGamesAndSettingsTests
 {
 	[Fact]

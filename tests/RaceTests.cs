@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The race scenes 2, 3 and 4 through the example host: R1 to R4, and G11.</summary>
+/// <summary>The race scenes 2, 3 and 4 through the example host, and the garage on the way back.</summary>
 public class RaceTests
 {
 	/// <summary>The race of that level, loaded from the garage: the last frame of the wait is its first.</summary>
